@@ -76,6 +76,7 @@ public class arackontrol : MonoBehaviour {
 		
 		//Tekerlek Donusu Ve Hareket
 		Tekerdondur();
+		OnTekerDondur();
 		
 		print (currentSpeed.ToString());
 		
@@ -144,8 +145,8 @@ public class arackontrol : MonoBehaviour {
 	}
 	
 	void Tekerdondur (){
-		fr.Rotate(new Vector3( FlWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
-		fl.Rotate(new Vector3( FRWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
+		fr.Rotate(new Vector3( FRWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
+		fl.Rotate(new Vector3( FlWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
 		br.Rotate(new Vector3( BRWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
 		bl.Rotate(new Vector3( BLWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
 	}
