@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -205,7 +206,7 @@ namespace UnityEngine {
 				kare++;
 				List<MonoBehaviour> davranislar = new List<MonoBehaviour>();
 				foreach (GameObject g in nesneler.ToArray())
-					if (g.active) davranislar.AddRange(g.bilesenler.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+					if (g.active) davranislar.AddRange(g.bilesenler.OfType<MonoBehaviour>());
 				foreach (MonoBehaviour b in davranislar)
 					if (!b.basladi) { b.basladi = true; Cagir(b, "Start"); }
 				foreach (MonoBehaviour b in davranislar) if (b.active) Cagir(b, "Update");
