@@ -128,13 +128,15 @@ public class arackontrol : MonoBehaviour {
 			BRWheel.sidewaysFriction = BRW;
 			BLWheel.sidewaysFriction = BRW;
 			
-		}else if (!Input.GetButton("Jump") && !yavasla){
+		}else if (!Input.GetButton("Jump")){
 			// Brakes release only when neither the handbrake nor the coasting brake applies; rear
-			// grip is restored too.
-			FlWheel.brakeTorque 		   = 0;
-			FRWheel.brakeTorque 		   = 0;
-			BLWheel.brakeTorque 		   = 0;
-			BRWheel.brakeTorque 		   = 0;
+			// grip is restored whenever the handbrake is let go.
+			if (!yavasla){
+				FlWheel.brakeTorque 		   = 0;
+				FRWheel.brakeTorque 		   = 0;
+				BLWheel.brakeTorque 		   = 0;
+				BRWheel.brakeTorque 		   = 0;
+			}
 			
 			WheelFrictionCurve BRW = BRWheel.sidewaysFriction;
 			BRW.stiffness = 0.05f;

@@ -150,6 +150,14 @@ public class IslerTestleri {
 		Motor.Kare();
 		Assert.Equal(0, T[0].brakeTorque);
 		Assert.Equal(0.05f, T[2].sidewaysFriction.stiffness);
+		// Let go while coasting: the coasting brake stays and rear grip comes back.
+		Input.Tut("Jump", 1);
+		Motor.Kare();
+		Input.Tut("Vertical", 0);
+		Input.Tut("Jump", 0);
+		Motor.Kare();
+		Assert.Equal(new float[] { 30, 30, 15, 15 }, Array.ConvertAll(T, t => t.brakeTorque));
+		Assert.Equal(0.05f, T[3].sidewaysFriction.stiffness);
 	}
 
 	[Fact]
