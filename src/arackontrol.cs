@@ -47,8 +47,9 @@ public class arackontrol : MonoBehaviour {
 	void Update () {
 		
 		//Fren Control
-		if (currentSpeed > 0 && Input.GetAxis("Vertical") < 1){
-			// currentSpeed still holds last frame's value here; it is recomputed further down.
+		if (currentSpeed > 0 && Input.GetAxis("Vertical") * FlWheel.rpm <= 0){
+			// Moving with no throttle the way the wheels turn. currentSpeed still holds last frame's
+			// value here; it is recomputed further down.
 			yavasla = true;
 		}else{
 			yavasla = false;

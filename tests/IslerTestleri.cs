@@ -119,6 +119,15 @@ public class IslerTestleri {
 		Kur(1, 600);
 		Motor.Kare(2);
 		Assert.Equal(new float[] { 30, 30, 15, 15 }, Array.ConvertAll(T, t => t.brakeTorque));
+		// Reversing, or part throttle, drives without the coasting brake.
+		Input.Tut("Vertical", -1);
+		foreach (WheelCollider t in T) t.rpm = -600;
+		Motor.Kare();
+		Assert.Equal(0, T[2].brakeTorque);
+		Input.Tut("Vertical", 0.5f);
+		foreach (WheelCollider t in T) t.rpm = 600;
+		Motor.Kare();
+		Assert.Equal(0, T[2].brakeTorque);
 	}
 
 	// Speeds 56.5, 113.1, 169.6 and 226.2: the four steering bands; at 200 or more no torque.
