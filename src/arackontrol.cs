@@ -98,14 +98,14 @@ public class arackontrol : MonoBehaviour {
 		}
 		
 		//Hizlanma oraninda goz onune alarak direksiyon olsun
-		if(currentSpeed > 0 && currentSpeed < 100){
+		if(currentSpeed >= 0 && currentSpeed < 100){
 			// Full-input steering lock falls with speed: 20, 15, 10, then 5 degrees.
 			FlWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 20;
 			FRWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 20;
-		}else if(currentSpeed > 100 && currentSpeed < 150){
+		}else if(currentSpeed >= 100 && currentSpeed < 150){
 			FlWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 15;
 			FRWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 15;
-		}else if(currentSpeed > 150 && currentSpeed < 200){
+		}else if(currentSpeed >= 150 && currentSpeed < 200){
 			FlWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 10;
 			FRWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 10;
 		}else{
