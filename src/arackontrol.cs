@@ -148,10 +148,10 @@ public class arackontrol : MonoBehaviour {
 	}
 	
 	void Tekerdondur (){
-		fr.Rotate(new Vector3( FRWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
-		fl.Rotate(new Vector3( FlWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
-		br.Rotate(new Vector3( BRWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
-		bl.Rotate(new Vector3( BLWheel.rpm * currentSpeed / 360 * Time.deltaTime  , 0f, 0f));
+		fr.Rotate(new Vector3( FRWheel.rpm / 60 * 360 * Time.deltaTime  , 0f, 0f));
+		fl.Rotate(new Vector3( FlWheel.rpm / 60 * 360 * Time.deltaTime  , 0f, 0f));
+		br.Rotate(new Vector3( BRWheel.rpm / 60 * 360 * Time.deltaTime  , 0f, 0f));
+		bl.Rotate(new Vector3( BLWheel.rpm / 60 * 360 * Time.deltaTime  , 0f, 0f));
 	}
 	
 	void OnTekerDondur (){
