@@ -105,7 +105,7 @@ public class arackontrol : MonoBehaviour {
 		}else if(currentSpeed >= 100 && currentSpeed < 150){
 			FlWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 15;
 			FRWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 15;
-		}else if(currentSpeed >= 150 && currentSpeed < 200){
+		}else if(currentSpeed >= 150 && currentSpeed < maxSpeed){
 			FlWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 10;
 			FRWheel.steerAngle			   = Input.GetAxis ("Horizontal") * 10;
 		}else{
