@@ -14,8 +14,7 @@ public class carDriving : MonoBehaviour {
 	private float maxSpeed = 150 ;
 	
 	void Start () {
-	Vector3 centerofMass= new Vector3(0,-0.1f,-0.1f);
-		rigidbody.centerOfMass = centerofMass;
+		rigidbody.centerOfMass = new Vector3(0,-0.1f,-0.1f);
 }
 	void Update ()
 	{
