@@ -23,8 +23,6 @@ public class arackontrol : MonoBehaviour {
 	private bool 							yavasla;
 	public ParticleSystem Lparticle;
 	
-	private float 	myAxis;
-	
 	void OnGUI(){
 		//Kadran
 		GUILayout.BeginArea(new Rect(Screen.width - 256, Screen.height - 256, 256,256));
