@@ -103,14 +103,14 @@ public class carDriving : MonoBehaviour {
 	
 	void OnTekerDondur()
 	{
-		Vector3 el= new Vector3(onSolTeker.localEulerAngles.x,	0f,	onSolTeker.localEulerAngles.z);
+		Vector3 solAcilar= new Vector3(onSolTeker.localEulerAngles.x,	0f,	onSolTeker.localEulerAngles.z);
 		// The y angle is rebuilt from the steer angle each frame, not added to, so steering never
 		// builds up.
-		el.y = flWheel.steerAngle - (onSolTeker.localEulerAngles.z);
-		onSolTeker.localEulerAngles = el;
+		solAcilar.y = flWheel.steerAngle - (onSolTeker.localEulerAngles.z);
+		onSolTeker.localEulerAngles = solAcilar;
 		
-		Vector3 el2 = new Vector3(onSagTeker.localEulerAngles.x,	0f,	onSagTeker.localEulerAngles.z);
-		el2.y = frWheel.steerAngle - (onSagTeker.localEulerAngles.z);
-		onSagTeker.localEulerAngles = el2;
+		Vector3 sagAcilar = new Vector3(onSagTeker.localEulerAngles.x,	0f,	onSagTeker.localEulerAngles.z);
+		sagAcilar.y = frWheel.steerAngle - (onSagTeker.localEulerAngles.z);
+		onSagTeker.localEulerAngles = sagAcilar;
 	}
 }
